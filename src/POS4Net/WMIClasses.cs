@@ -7,7 +7,7 @@ using System.IO;
 
 namespace POS4Net
 {
-    class WMIClasses
+    public class WMIClasses
     {
         /// <summary>
         /// Named devices appear in LogicalDevice, while POSdevice lists every matching device,
@@ -269,11 +269,11 @@ namespace POS4Net
                 ValidationUtilityMessageBox.ConfigurationMessageBox.ShowMsg(collect.Count.ToString());
 
                 // When no device exists on this port yet, one is registered under Common.SONAME
-                // with type "Scanner". The list is then queried again so the new device can be
+                // with this device type. The list is then queried again so the new device can be
                 // named in the loop below.
                 if (collect.Count == 0)
                 {
-                    ROOT.MICROSOFTPOINTOFSERVICE.ServiceObject sobject = new ROOT.MICROSOFTPOINTOFSERVICE.ServiceObject(Common.SONAME, "Scanner");
+                    ROOT.MICROSOFTPOINTOFSERVICE.ServiceObject sobject = new ROOT.MICROSOFTPOINTOFSERVICE.ServiceObject(Common.SONAME, devicetype);
                     sobject.AddDevice(portnumber);
                     collect = ROOT.MICROSOFTPOINTOFSERVICE.POSDevice.GetInstances(scope, "Path = \""+EscapeWql(portnumber)+"\"");
                 }
@@ -474,7 +474,7 @@ namespace POS4Net
         /// <summary>
         /// Escapes text for a double-quoted WQL string literal. Null is returned unchanged.
         /// </summary>
-        private static string EscapeWql(string value)
+        internal static string EscapeWql(string value)
         {
             if (value == null)
             {
