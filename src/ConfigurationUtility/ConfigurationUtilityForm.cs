@@ -84,6 +84,7 @@ namespace ConfigurationUtility
                 // so help is found whatever the working directory is.
                 this.ConfigHelpProvider.HelpNamespace = Path.Combine(Application.StartupPath.ToString(), "POS4NET Configuration Utility.chm");
                 objPosExplorer = new PosExplorer();
+                objPosExplorer.DeviceAddedEvent += new DeviceChangedEventHandler(OnDeviceAdded);
             }
             catch (Exception ex)
             {
