@@ -455,7 +455,6 @@ namespace ConfigurationUtility
             this.USBDeviceCombo.DropDownHeight = 93;
             this.USBDeviceCombo.FormattingEnabled = true;
             this.USBDeviceCombo.IntegralHeight = false;
-            this.USBDeviceCombo.ItemHeight = 13;
             this.USBDeviceCombo.Items.AddRange(new object[] {
             "-- Select --",
             "HID1"});
