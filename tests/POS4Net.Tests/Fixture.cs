@@ -34,12 +34,16 @@ namespace POS4Net.Tests
                 .Select(e => e.Attributes().ToDictionary(a => a.Name.LocalName, a => a.Value)).ToList();
         }
 
+        /// <summary>The dialogs that ClosingDialogs closed, each as its form's type and caption.</summary>
+        protected static readonly List<string> ClosedDialogs = new List<string>();
+
         /// <summary>
-        /// Runs the action on a thread of its own, closing every message box it shows, and fails
-        /// when it has not finished within 30 seconds. Returns the action's result.
+        /// Runs the action on a thread of its own, closing every dialog it shows, and fails when
+        /// it has not finished within 30 seconds. Returns the action's result.
         /// </summary>
         protected static T ClosingDialogs<T>(Func<T> action)
         {
+            ClosedDialogs.Clear();
             T result = default(T);
             Exception error = null;
             Thread thread = new Thread(() =>
@@ -49,8 +53,11 @@ namespace POS4Net.Tests
                     timer.Interval = 200;
                     timer.Tick += (s, e) =>
                     {
-                        foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            ClosedDialogs.Add(form.GetType().Name + ": " + form.Text);
                             form.Close();
+                        }
                     };
                     timer.Start();
                     try
