@@ -84,6 +84,20 @@ namespace POS4Net.Tests
         }
 
         [Fact]
+        public void AutoDetectAddStandsTheDeviceOnCom1()
+        {
+            WithForm(form =>
+            {
+                Pick(Find<ComboBox>(form, "DeviceTypeCombo"), "Scanner");
+                Find<TextBox>(form, "DeviceNameTextBox").Text = "Auto";
+                Find<Button>(form, "AddDeviceButton").PerformClick();
+            });
+
+            Assert.Equal("COM1", Common.getDeviceHardwarePathFromPOSDM("Scanner", "Auto"));
+            Assert.Equal("10000,60000,True,COM1,0", new Common().getDeviceSettingFromXML("Auto", "Scanner"));
+        }
+
+        [Fact]
         public void PluggedInDeviceRebindsTheNameList()
         {
             WithForm(form =>
