@@ -133,8 +133,17 @@ namespace POS4Net
         }
 
         /// <summary>
-        /// Sets a device's values in their stored forms: the port upper-cased, the weight unit "1"
-        /// for Metric and "0" otherwise.
+        /// The stored form of a weight unit: "1" for Metric (the combo's text, or the form's own
+        /// code), "0" otherwise.
+        /// </summary>
+        static string weightUnitCode(string weightunit)
+        {
+            return weightunit == "Metric" || weightunit == "1" ? "1" : "0";
+        }
+
+        /// <summary>
+        /// Sets a device's values in their stored forms: the port upper-cased, the weight unit as
+        /// weightUnitCode gives it.
         /// </summary>
         static void setDeviceValues(XmlElement device, string maxtimeout, string commandtimeout, string autodetect, string port, string weightunit)
         {
@@ -142,7 +151,7 @@ namespace POS4Net
             device.SetAttribute("MaxTimeout", maxtimeout);
             device.SetAttribute("AutoDetect", autodetect);
             device.SetAttribute("Port", port.ToUpper());
-            device.SetAttribute("WeightUnit", weightunit == "Metric" || weightunit == "1" ? "1" : "0");
+            device.SetAttribute("WeightUnit", weightUnitCode(weightunit));
         }
 
         public ArrayList getLogicalNamesFromXML(string type)
@@ -234,7 +243,7 @@ namespace POS4Net
                 return true;
             if (autodetect == "False" && !sameSetting(port, values[3]))
                 return true;
-            return type.ToUpper() == "SCALE" && (weightunit == "Metric" ? "1" : "0") != values[4];
+            return type.ToUpper() == "SCALE" && weightUnitCode(weightunit) != values[4];
         }
 
         /// <summary>
