@@ -42,6 +42,11 @@ namespace ConfigurationUtility
         string PreviousDevName;
         bool IsValueAltered;
         /// <summary>
+        /// Set while OnClosing runs, so the OnClosing that its own Application.Exit raises returns at
+        /// once, as Application.Exit's guard against being called again does on .NET Framework.
+        /// </summary>
+        bool IsClosing;
+        /// <summary>
         /// Set to false just before code changes DeviceNamesCombo.Text, so the SelectedIndexChanged
         /// that follows is ignored once.
         /// </summary>
@@ -2138,6 +2143,9 @@ namespace ConfigurationUtility
         /// </summary>
         protected override void OnClosing(CancelEventArgs e)
         {
+            if (IsClosing)
+                return;
+            IsClosing = true;
             try
             {
                 if (CheckSettingChangesBeforeExit())
@@ -2176,6 +2184,10 @@ namespace ConfigurationUtility
                     ValidationUtilityMessageBox.ConfigurationMessageBox.ShowMsg(ex.Message + POS4Net.Common.ERR_LOGGED, objResMan.GetString("Config_Utility"), ValidationUtilityMessageBox.ConfigurationMessageBoxButtons.OK, ValidationUtilityMessageBox.ConfigurationMessageBoxIcon.Error);
                 else
                     ValidationUtilityMessageBox.ConfigurationMessageBox.ShowMsg(ex.Message + POS4Net.Common.ERR_LOGGED_UNLOGGED, objResMan.GetString("Config_Utility"), ValidationUtilityMessageBox.ConfigurationMessageBoxButtons.OK, ValidationUtilityMessageBox.ConfigurationMessageBoxIcon.Error);
+            }
+            finally
+            {
+                IsClosing = false;
             }
         }
         /// <summary>

@@ -38,10 +38,10 @@ namespace POS4Net.Tests
         protected static readonly List<string> ClosedDialogs = new List<string>();
 
         /// <summary>
-        /// Runs the action on a thread of its own, closing every dialog it shows, and fails when
-        /// it has not finished within 30 seconds. Returns the action's result.
+        /// Runs the action on a thread of its own, closing every dialog it shows with the answer,
+        /// and fails when it has not finished within 30 seconds. Returns the action's result.
         /// </summary>
-        protected static T ClosingDialogs<T>(Func<T> action)
+        protected static T ClosingDialogs<T>(Func<T> action, DialogResult answer = DialogResult.Cancel)
         {
             ClosedDialogs.Clear();
             T result = default(T);
@@ -56,7 +56,7 @@ namespace POS4Net.Tests
                         foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                         {
                             ClosedDialogs.Add(form.GetType().Name + ": " + form.Text);
-                            form.Close();
+                            form.DialogResult = answer;
                         }
                     };
                     timer.Start();

@@ -20,7 +20,7 @@ namespace POS4Net.Tests
         }
 
         /// <summary>Shows the form, runs the job on it, then stops its device-arrival events.</summary>
-        static void WithForm(Action<ConfigurationUtilityForm> job)
+        static void WithForm(Action<ConfigurationUtilityForm> job, DialogResult answer = DialogResult.Cancel)
         {
             ClosingDialogs(() =>
             {
@@ -37,7 +37,7 @@ namespace POS4Net.Tests
                     form.Hide();
                 }
                 return 0;
-            });
+            }, answer);
         }
 
         /// <summary>Picks an item as the user does, so that SelectionChangeCommitted follows.</summary>
@@ -118,6 +118,26 @@ namespace POS4Net.Tests
                 Assert.Contains("Hand", names.Items.Cast<object>());
             });
             Assert.Empty(ClosedDialogs);
+        }
+
+        [Fact]
+        public void ExitWithYesSavesTheChangedScaleAndClosesTheForm()
+        {
+            WithForm(form =>
+            {
+                Common.addLogicalNameInPOSDM("Scale", "Deli", "HID1", "");
+                Common.creatingDeviceSettingInXML("Deli", "Scale", "60000", "10000", "True", "False", "HID1", "English");
+                Find<RadioButton>(form, "EditRemoveRadio").PerformClick();
+                Pick(Find<ComboBox>(form, "DeviceTypeCombo"), "Scale");
+                Pick(Find<ComboBox>(form, "DeviceNamesCombo"), "Deli");
+                Pick(Find<ComboBox>(form, "WeightUnitCombo"), "Metric");
+                MenuStrip menu = Find<MenuStrip>(form, "menuStrip1");
+                ((ToolStripMenuItem)((ToolStripMenuItem)menu.Items["fileToolStripMenuItem"]).DropDownItems["exitToolStripMenuItem"]).PerformClick();
+                Assert.True(form.IsDisposed);
+            }, DialogResult.Yes);
+
+            Assert.Equal(new[] { "MessageBoxForm: Configuration Utility", "MessageBoxForm: Configuration Utility" }, ClosedDialogs);
+            Assert.Equal("10000,60000,False,HID1,1", new Common().getDeviceSettingFromXML("Deli", "Scale"));
         }
 
         [Fact]
