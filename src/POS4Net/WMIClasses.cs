@@ -11,7 +11,7 @@ namespace POS4Net
     {
         /// <summary>
         /// Named devices appear in LogicalDevice, while POSdevice lists every matching device,
-        /// named or not. More POSdevice rows than LogicalDevice rows means at least one device has
+        /// named or not. More POSdevice rows than named device paths means at least one device has
         /// no name yet. Example: two devices attached and one named gives 1 &lt; 2, so true.
         /// </summary>
         public static bool CheckAttachedPhyicalDevice(string devicetype)
@@ -50,8 +50,13 @@ namespace POS4Net
                 searcher.Scope = scope;
                 searcher.Query = oQuery;
                 ManagementObjectCollection collection1 = searcher.Get();
-                // Equal counts, or more named rows than devices, return false.
-                if (collection.Count < collection1.Count)
+                // A device with several names is counted once, by its path.
+                Hashtable Ht = new Hashtable();
+                foreach (ManagementObject MO in collection)
+                {
+                    Ht[MO["Path"]] = MO["Name"];
+                }
+                if (Ht.Count < collection1.Count)
                 {
                     return true;
 
