@@ -1381,8 +1381,8 @@ namespace ConfigurationUtility
 
         /// <summary>
         /// Starts the companion validation tool. In edit mode with a real device whose controls
-        /// differ from storage, the user is first asked to save: Cancel stops the launch, while Yes
-        /// and No both continue.
+        /// differ from storage, the user is first asked to save: Cancel stops the launch, No
+        /// continues, and Yes continues only when the save succeeds.
         /// </summary>
         public void ShowValidationUtility()
         {
@@ -1402,7 +1402,6 @@ namespace ConfigurationUtility
                             if(SavingSettingsConfirmation==DialogResult.Yes)
                             {
                                 SavingModifiedDeviceSettings(DeviceTypeCombo.Text, DeviceNamesCombo.Text);
-                                LaunchValidationUtility = true;
                             }
                             else if (SavingSettingsConfirmation == DialogResult.No)
                             {
