@@ -34,7 +34,7 @@ namespace POS4Net
                 
                 }
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oQuery);
-                ManagementObjectCollection collection = searcher.Get();
+                ManagementObjectCollection logicalDevices = searcher.Get();
                 if (devicetype == "Scanner")
                 {
                     // The same ObjectQuery is reused. Only its text changes, and it is assigned
@@ -49,14 +49,14 @@ namespace POS4Net
                 }
                 searcher.Scope = scope;
                 searcher.Query = oQuery;
-                ManagementObjectCollection collection1 = searcher.Get();
+                ManagementObjectCollection posDevices = searcher.Get();
                 // A device with several names is counted once, by its path.
-                Hashtable Ht = new Hashtable();
-                foreach (ManagementObject MO in collection)
+                Hashtable namesByPath = new Hashtable();
+                foreach (ManagementObject MO in logicalDevices)
                 {
-                    Ht[MO["Path"]] = MO["Name"];
+                    namesByPath[MO["Path"]] = MO["Name"];
                 }
-                if (Ht.Count < collection1.Count)
+                if (namesByPath.Count < posDevices.Count)
                 {
                     return true;
 
@@ -83,7 +83,6 @@ namespace POS4Net
         {
             try
             {
-                Boolean result;
                 ConnectionOptions connect = new ConnectionOptions();
                 ManagementScope scope = new ManagementScope(@"root\microsoftpointofservice", connect);
                 ObjectQuery oQuery = null;
@@ -98,7 +97,7 @@ namespace POS4Net
                 
                 }
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oQuery);
-                ManagementObjectCollection collection = searcher.Get();
+                ManagementObjectCollection logicalDevices = searcher.Get();
                 if (devicetype == "Scanner")
                 {
                     oQuery.QueryString = "Select * from POSdevice where Type=\"Scanner\" and Soname=\"HoneywellScannerSO\" and (path like \"%HID#VID_0536%\" OR path like \"%HID#VID_0C2E%\")";
@@ -111,42 +110,42 @@ namespace POS4Net
                 }
                 searcher.Scope = scope;
                 searcher.Query = oQuery;
-                ManagementObjectCollection collection1 = searcher.Get();
+                ManagementObjectCollection posDevices = searcher.Get();
                 // Maps device path to a marker. Every device first gets its service object name.
                 // Named devices then have it replaced by their logical name, so any entry still
                 // equal to Common.SONAME is a device without a name.
-                Hashtable Ht = new Hashtable();
+                Hashtable namesByPath = new Hashtable();
 
-                foreach (ManagementObject MO in collection1)
+                foreach (ManagementObject MO in posDevices)
                 {
                     // Hashtable.Add throws on a repeated path, so two POSdevice rows sharing one
                     // path end up in the catch below.
-                    Ht.Add(MO["Path"], MO["SoName"]);
+                    namesByPath.Add(MO["Path"], MO["SoName"]);
                     
                 }
-                foreach (ManagementObject MO in collection)
+                foreach (ManagementObject MO in logicalDevices)
                 {
-                    if (Ht.ContainsKey(MO["Path"]))
+                    if (namesByPath.ContainsKey(MO["Path"]))
                     {
                         // If a path has several logical names, each one overwrites the last, and
                         // only the last one enumerated is kept.
-                        Ht[MO["Path"]] = MO["Name"];
+                        namesByPath[MO["Path"]] = MO["Name"];
                         
                     }
                 }
-                string pn="";
+                string path="";
                 // Hashtable order is unspecified, so when several devices are unnamed, which one
                 // is picked is not fixed.
-                foreach (string str in Ht.Keys)
+                foreach (string str in namesByPath.Keys)
                 {
-                    if(Ht[str].ToString()==Common.SONAME)
+                    if(namesByPath[str].ToString()==Common.SONAME)
                     {
-                        pn=str;
+                        path=str;
                         break;
                     }
                 }
                
-                if (pn != "")
+                if (path != "")
                 {
                     // Re-reads every POSDevice through the typed wrapper, because names are added
                     // and deleted through its methods rather than through the query results.
@@ -156,11 +155,10 @@ namespace POS4Net
                         
                         // Type is compared without regard to case, while SoName and path must
                         // match exactly.
-                        if (posdevice.Type.ToLower() == devicetype.ToLower() && posdevice.SoName == Common.SONAME && posdevice.Path0 == pn)
+                        if (posdevice.Type.ToLower() == devicetype.ToLower() && posdevice.SoName == Common.SONAME && posdevice.Path0 == path)
                         {
                             posdevice.AddName(logicalname);
-                            result = true;
-                            return result;
+                            return true;
                         }
                     }
                 }
@@ -181,7 +179,6 @@ namespace POS4Net
         {
             try
             {
-                Boolean result;
                 ConnectionOptions connect = new ConnectionOptions();
                 ManagementScope scope = new ManagementScope(@"root\microsoftpointofservice", connect);
                 ObjectQuery oQuery = null;
@@ -196,7 +193,7 @@ namespace POS4Net
                 
                 }
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oQuery);
-                ManagementObjectCollection collection = searcher.Get();
+                ManagementObjectCollection logicalDevices = searcher.Get();
                 if (devicetype == "Scanner")
                 {
                     oQuery.QueryString = "Select * from POSdevice where Type=\"Scanner\" and Soname=\"HoneywellScannerSO\" and (path like \"%HID#VID_0536%\" OR path like \"%HID#VID_0C2E%\")";
@@ -209,42 +206,41 @@ namespace POS4Net
                 }
                 searcher.Scope = scope;
                 searcher.Query = oQuery;
-                ManagementObjectCollection collection1 = searcher.Get();
-                Hashtable Ht = new Hashtable();
+                ManagementObjectCollection posDevices = searcher.Get();
+                Hashtable namesByPath = new Hashtable();
 
-                foreach (ManagementObject MO in collection1)
+                foreach (ManagementObject MO in posDevices)
                 {
-                    Ht.Add(MO["Path"], MO["SoName"]);
+                    namesByPath.Add(MO["Path"], MO["SoName"]);
                 }
-                foreach (ManagementObject MO in collection)
+                foreach (ManagementObject MO in logicalDevices)
                 {
-                    if (Ht.ContainsKey(MO["Path"]))
+                    if (namesByPath.ContainsKey(MO["Path"]))
                     {
-                        Ht[MO["Path"]] = MO["Name"];
+                        namesByPath[MO["Path"]] = MO["Name"];
                     }
                 }
-                string pn = "";
-                foreach (string str in Ht.Keys)
+                string path = "";
+                foreach (string str in namesByPath.Keys)
                 {
                     // The comparison is case-sensitive, so "Scanner1" does not match "scanner1".
-                    if (Ht[str].ToString() == logicalname)
+                    if (namesByPath[str].ToString() == logicalname)
                     {
-                        pn = str;
+                        path = str;
                         break;
                     }
                 }
 
-                if (pn != "")
+                if (path != "")
                 {
                     ROOT.MICROSOFTPOINTOFSERVICE.POSDevice.POSDeviceCollection collect = ROOT.MICROSOFTPOINTOFSERVICE.POSDevice.GetInstances(scope, "");
                     foreach (ROOT.MICROSOFTPOINTOFSERVICE.POSDevice posdevice in collect)
                     {
-                        if (posdevice.Type.ToLower() == devicetype.ToLower() && posdevice.SoName == Common.SONAME && posdevice.Path0 == pn)
+                        if (posdevice.Type.ToLower() == devicetype.ToLower() && posdevice.SoName == Common.SONAME && posdevice.Path0 == path)
                         {
                             
                             posdevice.DeleteName(logicalname);
-                            result = true;
-                            return result;
+                            return true;
                         }
                     }
                 }
@@ -400,7 +396,7 @@ namespace POS4Net
 
                 }
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, oQuery);
-                ManagementObjectCollection collection = searcher.Get();
+                ManagementObjectCollection logicalDevices = searcher.Get();
                 if (devicetype == "Scanner")
                 {
                     oQuery.QueryString = "Select * from POSdevice where Type=\"Scanner\" and Soname=\"HoneywellScannerSO\" and (path like \"%HID#VID_0536%\" OR path like \"%HID#VID_0C2E%\")";
@@ -413,32 +409,32 @@ namespace POS4Net
                 }
                 searcher.Scope = scope;
                 searcher.Query = oQuery;
-                ManagementObjectCollection collection1 = searcher.Get();
-                Hashtable Ht = new Hashtable();
+                ManagementObjectCollection posDevices = searcher.Get();
+                Hashtable namesByPath = new Hashtable();
 
-                foreach (ManagementObject MO in collection1)
+                foreach (ManagementObject MO in posDevices)
                 {
-                    Ht.Add(MO["Path"], MO["SoName"]);
+                    namesByPath.Add(MO["Path"], MO["SoName"]);
 
                 }
-                foreach (ManagementObject MO in collection)
+                foreach (ManagementObject MO in logicalDevices)
                 {
-                    if (Ht.ContainsKey(MO["Path"]))
+                    if (namesByPath.ContainsKey(MO["Path"]))
                     {
-                        Ht[MO["Path"]] = MO["Name"];
+                        namesByPath[MO["Path"]] = MO["Name"];
 
                     }
                 }
-                string pn = "";
-                foreach (string str in Ht.Keys)
+                string path = "";
+                foreach (string str in namesByPath.Keys)
                 {
-                    if (Ht[str].ToString() == Common.SONAME)
+                    if (namesByPath[str].ToString() == Common.SONAME)
                     {
-                        pn = str;
+                        path = str;
                         break;
                     }
                 }
-                return pn;
+                return path;
             }
             catch (Exception ex)
             {
@@ -461,14 +457,12 @@ namespace POS4Net
                 ManagementObjectCollection collection = searcher.Get();
                 foreach(ManagementObject mo in collection)
                 {
-                    PropertyDataCollection pdc =mo.Properties;
-                    foreach(PropertyData pd in pdc)
+                    foreach(PropertyData pd in mo.Properties)
                     {
                         ValidationUtilityMessageBox.ConfigurationMessageBox.ShowMsg (pd.Name+pd.Value);
                     }
                 }
-                string pn = "";
-                return pn;
+                return "";
             }
             catch (Exception ex)
             {
