@@ -87,7 +87,7 @@ namespace ConfigurationUtility
                 InitializeComponent();
                 // An absolute path next to the executable replaces the designer's bare file name,
                 // so help is found whatever the working directory is.
-                this.ConfigHelpProvider.HelpNamespace = Path.Combine(Application.StartupPath.ToString(), "POS4NET Configuration Utility.chm");
+                this.ConfigHelpProvider.HelpNamespace = Path.Combine(Application.StartupPath, "POS4NET Configuration Utility.chm");
                 objPosExplorer = new PosExplorer();
                 objPosExplorer.DeviceAddedEvent += new DeviceChangedEventHandler(OnDeviceAdded);
             }
@@ -112,11 +112,11 @@ namespace ConfigurationUtility
         /// SelectedSo unchanged. A missing key makes the indexer return null, and ToString then
         /// throws to the caller.
         /// </summary>
-        public void InitializeSo(string Devicetypes)
+        public void InitializeSo(string DeviceType)
         {
             if (ConfigurationSettings.AppSettings["SelectedSo"].ToString() == "1")
             {
-                switch (Devicetypes)
+                switch (DeviceType)
                 {
                     case "ImageScanner":
                         SelectedSo = "SampleImageScannerSimulator";
@@ -129,7 +129,7 @@ namespace ConfigurationUtility
             }
             else
             {
-                switch (Devicetypes)
+                switch (DeviceType)
                 {
                     case "Scanner":
                         SelectedSo = "HoneywellScannerSO";
@@ -560,73 +560,67 @@ namespace ConfigurationUtility
         {
             try
             {
-                bool DeviceType = true;
+                // Placeholder entries from the previous device must not stay in the lists for
+                // the new type.
+                RemoveImproperValuesFromDropdown();
 
-                if (DeviceType == true)
+                if (DeviceTypeCombo.SelectedItem.ToString().ToUpper() != PreviousDeviceType.ToUpper())
                 {
-
-                    // Placeholder entries from the previous device must not stay in the lists for
-                    // the new type.
-                    RemoveImproperValuesFromDropdown();
-
-                    if (DeviceTypeCombo.SelectedItem.ToString().ToUpper() != PreviousDeviceType.ToUpper())
+                    InitializeSo(this.DeviceTypeCombo.Text);
+                    // "Scale" is matched as a literal, while the scanner branch uses the
+                    // localised Scanner string.
+                    if (DeviceTypeCombo.SelectedItem.ToString() == "Scale")
                     {
-                        InitializeSo(this.DeviceTypeCombo.Text);
-                        // "Scale" is matched as a literal, while the scanner branch uses the
-                        // localised Scanner string.
-                        if (DeviceTypeCombo.SelectedItem.ToString() == "Scale")
-                        {
-                            POS4Net.Common.SONAME = "HoneywellScaleSO";
-                            DeviceNameTextBox.Enabled = true;
-                            DeviceNameTextBox.Text = EnterName;
-                            DeviceNamesCombo.Enabled = true;
-                            GetDeviceNames();
-                            ResetConnectionvalues(RS232);
-                            WeightUnitlabel.Show();
-                            WeightUnitCombo.Show();
-                            // A scale starts on index 0 (English).
-                            WeightUnitCombo.SelectedIndex = 0;
-                        }
-                        else if (DeviceTypeCombo.SelectedItem.ToString() == Scanner)
-                        {
-                            POS4Net.Common.SONAME = "HoneywellScannerSO";
-                            DeviceNameTextBox.Enabled = true;
-                            DeviceNameTextBox.Text = EnterName;
-                            DeviceNamesCombo.Enabled = true;
-                            GetDeviceNames();
-                            ResetConnectionvalues(RS232);
-                            WeightUnitlabel.Hide();
-                            WeightUnitCombo.Hide();
-                        }
-                        else if (DeviceTypeCombo.SelectedItem.ToString() == SELECT)
-                        {
-                            DeviceNameTextBox.Text = EnterName;
-                            DeviceNameTextBox.Enabled = false;
-                            DeviceNamesCombo.Items.Clear();
-                            DeviceNamesCombo.Items.Add(NoDeviceSelected);
-                            DeviceNamesCombo.Text = NoDeviceSelected;
-                            DeviceNamesCombo.Enabled = false;
-                            ResetConnectionvalues(RS232);
-                            WeightUnitlabel.Hide();
-                            WeightUnitCombo.Hide();
-                        }
-                        else
-                        {
-                            // Types from getDeviceTypes other than the ones handled above cannot
-                            // be added. The name box is disabled with this text.
-                            DeviceNameTextBox.Text = "Device Not Supported";
-                            DeviceNameTextBox.Enabled = false;
-                            GetDeviceNames();
-                            WeightUnitlabel.Hide();
-                            WeightUnitCombo.Hide();
-                           
-                        }
-                        // Recorded so that picking the same type again is ignored.
-                        PreviousDeviceType = DeviceTypeCombo.SelectedItem.ToString();
-                        // Runs after every branch, so the port box ends on SELECT and the timeouts
-                        // end on their defaults, whichever type was picked.
-                        ResetConnectionvalues(USBHID);
+                        POS4Net.Common.SONAME = "HoneywellScaleSO";
+                        DeviceNameTextBox.Enabled = true;
+                        DeviceNameTextBox.Text = EnterName;
+                        DeviceNamesCombo.Enabled = true;
+                        GetDeviceNames();
+                        ResetConnectionvalues(RS232);
+                        WeightUnitlabel.Show();
+                        WeightUnitCombo.Show();
+                        // A scale starts on index 0 (English).
+                        WeightUnitCombo.SelectedIndex = 0;
                     }
+                    else if (DeviceTypeCombo.SelectedItem.ToString() == Scanner)
+                    {
+                        POS4Net.Common.SONAME = "HoneywellScannerSO";
+                        DeviceNameTextBox.Enabled = true;
+                        DeviceNameTextBox.Text = EnterName;
+                        DeviceNamesCombo.Enabled = true;
+                        GetDeviceNames();
+                        ResetConnectionvalues(RS232);
+                        WeightUnitlabel.Hide();
+                        WeightUnitCombo.Hide();
+                    }
+                    else if (DeviceTypeCombo.SelectedItem.ToString() == SELECT)
+                    {
+                        DeviceNameTextBox.Text = EnterName;
+                        DeviceNameTextBox.Enabled = false;
+                        DeviceNamesCombo.Items.Clear();
+                        DeviceNamesCombo.Items.Add(NoDeviceSelected);
+                        DeviceNamesCombo.Text = NoDeviceSelected;
+                        DeviceNamesCombo.Enabled = false;
+                        ResetConnectionvalues(RS232);
+                        WeightUnitlabel.Hide();
+                        WeightUnitCombo.Hide();
+                    }
+                    else
+                    {
+                        // Types from getDeviceTypes other than the ones handled above cannot
+                        // be added. The name box is disabled with this text.
+                        DeviceNameTextBox.Text = "Device Not Supported";
+                        DeviceNameTextBox.Enabled = false;
+                        GetDeviceNames();
+                        WeightUnitlabel.Hide();
+                        WeightUnitCombo.Hide();
+                       
+                    }
+                    // Recorded so that picking the same type again is ignored.
+                    PreviousDeviceType = DeviceTypeCombo.SelectedItem.ToString();
+                    // Runs after every branch, so the port box ends on SELECT and the timeouts
+                    // end on their defaults, whichever type was picked.
+                    ResetConnectionvalues(USBHID);
                 }
             }
             
@@ -664,9 +658,7 @@ namespace ConfigurationUtility
                             {
                                 // CheckDevicenameFormat returns 1 only when the name has at least
                                 // one character other than a space.
-                                int CheckDevicenameFormat1 = CheckDevicenameFormat();
-
-                                if (CheckDevicenameFormat1 == 1)
+                                if (CheckDevicenameFormat() == 1)
                                 {
                                     // Continues when the port box is disabled (auto-detect on) or
                                     // when a port is chosen. Index 0 is the SELECT entry from
@@ -677,11 +669,9 @@ namespace ConfigurationUtility
                                         //For USB devices
                                         if (ConnectionTypeCombo.Text == "False" && USBDeviceCombo.Text.ToUpper() == "HID1")
                                         {
-                                            bool CheckDevicenameUniqueness1 = CheckDevicenameUniqueness(DeviceNameTextBox.Text, DeviceTypeCombo.Text);
-
                                             // CheckDevicenameUniqueness returns true when the name
                                             // is free for this device type.
-                                            if (CheckDevicenameUniqueness1 == true)
+                                            if (CheckDevicenameUniqueness(DeviceNameTextBox.Text, DeviceTypeCombo.Text))
                                             {
                                                 if (VerifyTimeOut(CommandTimeoutCombo.Text, 1) && VerifyTimeOut(InfiniteTimeoutCombo.Text, 2))
                                                 {
@@ -712,7 +702,7 @@ namespace ConfigurationUtility
                                                                 // changed, and PostMessage returns without waiting
                                                                 // for them.
                                                                 msg = RegisterWindowMessage(msgstr);
-                                                                PostMessage(HWND_BROADCAST, msg, (IntPtr)0, (IntPtr)0);
+                                                                PostMessage(HWND_BROADCAST, msg, IntPtr.Zero, IntPtr.Zero);
                                                             }
                                                             else
                                                             {
@@ -745,9 +735,7 @@ namespace ConfigurationUtility
                                         }
                                         else if (ConnectionTypeCombo.Text == "False" && USBDeviceCombo.Text != "HID1")
                                         {
-                                            bool CheckDevicenameUniqueness1 = CheckDevicenameUniqueness(DeviceNameTextBox.Text, DeviceTypeCombo.Text);
-
-                                            if (CheckDevicenameUniqueness1 == true)
+                                            if (CheckDevicenameUniqueness(DeviceNameTextBox.Text, DeviceTypeCombo.Text))
                                             {
                                                 if (VerifyTimeOut(CommandTimeoutCombo.Text, 1) && VerifyTimeOut(InfiniteTimeoutCombo.Text, 2))
                                                 {
@@ -773,7 +761,7 @@ namespace ConfigurationUtility
                                                                     SetResetDefaultValues();
                                                                     PreviousDeviceType = objResMan.GetString("SELECT");
                                                                     msg = RegisterWindowMessage(msgstr);
-                                                                    PostMessage(HWND_BROADCAST, msg, (IntPtr)0, (IntPtr)0);
+                                                                    PostMessage(HWND_BROADCAST, msg, IntPtr.Zero, IntPtr.Zero);
                                                                 }
                                                                 else
                                                                 {
@@ -810,9 +798,7 @@ namespace ConfigurationUtility
                                         }
                                         else
                                         {
-                                            bool CheckDevicenameUniqueness1 = CheckDevicenameUniqueness(DeviceNameTextBox.Text, DeviceTypeCombo.Text);
-
-                                            if (CheckDevicenameUniqueness1 == true)
+                                            if (CheckDevicenameUniqueness(DeviceNameTextBox.Text, DeviceTypeCombo.Text))
                                             {
                                                 if (VerifyTimeOut(CommandTimeoutCombo.Text, 1) && VerifyTimeOut(InfiniteTimeoutCombo.Text, 2))
                                                 {
@@ -828,7 +814,7 @@ namespace ConfigurationUtility
                                                                     SetResetDefaultValues();
                                                                     PreviousDeviceType = objResMan.GetString("SELECT");
                                                                     msg = RegisterWindowMessage(msgstr);
-                                                                    PostMessage(HWND_BROADCAST, msg, (IntPtr)0, (IntPtr)0);
+                                                                    PostMessage(HWND_BROADCAST, msg, IntPtr.Zero, IntPtr.Zero);
                                                                 }
                                                                 else
                                                                 {
@@ -929,18 +915,18 @@ namespace ConfigurationUtility
             try
             {
                 int SpaceCount = 0;
-                string DeviceNameTextBox1 = DeviceNameTextBox.Text;
+                string EnteredName = DeviceNameTextBox.Text;
                 // On an empty string this throws, and the catch reports the error and returns 0.
                 // AddDeviceButton_Click rejects "" before calling this.
-                char[] arrDevNametextBox1 = DeviceNameTextBox1.ToCharArray(0, 1);
-                foreach (char ch in DeviceNameTextBox1)
+                EnteredName.ToCharArray(0, 1);
+                foreach (char ch in EnteredName)
                 {
                     if (ch == ' ')
                     {
                         SpaceCount = SpaceCount + 1;
                     }
                 }
-                if (SpaceCount == DeviceNameTextBox1.Length)
+                if (SpaceCount == EnteredName.Length)
                     return 0;
                 else
                     return 1;
@@ -960,12 +946,12 @@ namespace ConfigurationUtility
         /// True means the name is free for the given type. On an exception it returns false, so the
         /// caller reports a duplicate and does not add.
         /// </summary>
-        private bool CheckDevicenameUniqueness(string EnteredDeviceName, string DeviceTypes)
+        private bool CheckDevicenameUniqueness(string EnteredDeviceName, string DeviceType)
         {
             try
             {
                 POS4Net.Common objPOS4Net = new POS4Net.Common();
-                return objPOS4Net.checkDeviceNames(EnteredDeviceName, DeviceTypes);
+                return objPOS4Net.checkDeviceNames(EnteredDeviceName, DeviceType);
             }
             catch (Exception ex)
             {
@@ -1016,7 +1002,7 @@ namespace ConfigurationUtility
                                         msg = RegisterWindowMessage(msgstr);
                                         // Same broadcast as after an add, so listeners refresh
                                         // their device lists.
-                                        PostMessage(HWND_BROADCAST, msg, (IntPtr)0, (IntPtr)0);
+                                        PostMessage(HWND_BROADCAST, msg, IntPtr.Zero, IntPtr.Zero);
                                     }
                                     else
                                     {
@@ -1182,7 +1168,7 @@ namespace ConfigurationUtility
                             {
                                 SavingModifiedDeviceSettings(DeviceTypeCombo.Text, DeviceNamesCombo.Text);
                                 msg = RegisterWindowMessage(msgstr);
-                                PostMessage(HWND_BROADCAST, msg, (IntPtr)0, (IntPtr)0);
+                                PostMessage(HWND_BROADCAST, msg, IntPtr.Zero, IntPtr.Zero);
                             }
                             else
                             {
@@ -1247,7 +1233,7 @@ namespace ConfigurationUtility
         {
             try
             {
-                if (File.Exists(this.ConfigHelpProvider.HelpNamespace.ToString()))
+                if (File.Exists(this.ConfigHelpProvider.HelpNamespace))
                 {
                     Help.ShowHelp(this, this.ConfigHelpProvider.HelpNamespace);
                 }
@@ -1269,7 +1255,7 @@ namespace ConfigurationUtility
         {
             try
             {
-                if (File.Exists(this.ConfigHelpProvider.HelpNamespace.ToString()))
+                if (File.Exists(this.ConfigHelpProvider.HelpNamespace))
                 {
                     Help.ShowHelp(this, this.ConfigHelpProvider.HelpNamespace,"CCG");
                 }
@@ -1297,10 +1283,10 @@ namespace ConfigurationUtility
             try
             {
                 DeviceTypeCombo.Items.Add(objResMan.GetString("SELECT"));
-                string[] POS4NetConsole = POS4Net.Common.getDeviceTypes();
-                if (POS4NetConsole != null)
+                string[] DeviceTypes = POS4Net.Common.getDeviceTypes();
+                if (DeviceTypes != null)
                 {
-                    foreach (String DeviceType in POS4NetConsole)
+                    foreach (String DeviceType in DeviceTypes)
                     {
                         DeviceTypeCombo.Items.Add(DeviceType);
                     }
@@ -1457,10 +1443,10 @@ namespace ConfigurationUtility
             {
                 if (timeoutfor == 1)
                 {
-                    Int32 timeoutsec1 = 0;
-                    if (Int32.TryParse(timeout, out timeoutsec1))
+                    Int32 milliseconds = 0;
+                    if (Int32.TryParse(timeout, out milliseconds))
                     {
-                        if (timeoutsec1 < 10000 || timeoutsec1 > 30000)
+                        if (milliseconds < 10000 || milliseconds > 30000)
                         {
                             ValidationUtilityMessageBox.ConfigurationMessageBox.ShowMsg(POS4Net.Common.MSG_GIVE_VALID_TIMEOUT_IN_RANGE, objResMan.GetString("Config_Utility"), ValidationUtilityMessageBox.ConfigurationMessageBoxButtons.OK, ValidationUtilityMessageBox.ConfigurationMessageBoxIcon.Exclamation);
                             CommandTimeoutCombo.Focus();
@@ -1476,10 +1462,10 @@ namespace ConfigurationUtility
                 {
                     // long is used because the upper bound of 4294967296 is larger than
                     // Int32.MaxValue.
-                    long timeoutsec2 = 0;
-                    if (long.TryParse(timeout, out timeoutsec2))
+                    long milliseconds = 0;
+                    if (long.TryParse(timeout, out milliseconds))
                     {
-                        if (timeoutsec2 < 60000 || timeoutsec2 > 4294967296)
+                        if (milliseconds < 60000 || milliseconds > 4294967296)
                         {
                             ValidationUtilityMessageBox.ConfigurationMessageBox.ShowMsg(POS4Net.Common.MSG_GIVE_VALID_MAX_TIMEOUT_IN_RANGE, objResMan.GetString("Config_Utility"), ValidationUtilityMessageBox.ConfigurationMessageBoxButtons.OK, ValidationUtilityMessageBox.ConfigurationMessageBoxIcon.Exclamation);
                             InfiniteTimeoutCombo.Focus();
@@ -1513,10 +1499,10 @@ namespace ConfigurationUtility
             {
                 if (timeoutfor == 1)
                 {
-                    Int32 timeoutsec1 = 0;
-                    if (Int32.TryParse(timeout, out timeoutsec1))
+                    Int32 milliseconds = 0;
+                    if (Int32.TryParse(timeout, out milliseconds))
                     {
-                        if (timeoutsec1 < 10000 || timeoutsec1 > 30000)
+                        if (milliseconds < 10000 || milliseconds > 30000)
                         {
                             return false;
                         }
@@ -1526,10 +1512,10 @@ namespace ConfigurationUtility
                 }
                 else
                 {
-                    long timeoutsec2 = 0;
-                    if (long.TryParse(timeout, out timeoutsec2))
+                    long milliseconds = 0;
+                    if (long.TryParse(timeout, out milliseconds))
                     {
-                        if (timeoutsec2 < 60000 || timeoutsec2 > 4294967296)
+                        if (milliseconds < 60000 || milliseconds > 4294967296)
                         {
                             return false;
                         }
@@ -1564,7 +1550,7 @@ namespace ConfigurationUtility
 
                     if (DeviceNamesCombo.SelectedIndex != 0 && DeviceNamesCombo.Text != POS4Net.Common.IDS_NO_DEVICE_SELECTED)
                     {
-                        POS4Net.Common c = new POS4Net.Common();
+                        POS4Net.Common objPOS4Net = new POS4Net.Common();
 
                         // Names over 15 characters get the full text as the combo's tooltip;
                         // shorter names clear it, so an old tooltip does not stay behind.
@@ -1651,38 +1637,38 @@ namespace ConfigurationUtility
                             // [4] weight unit. For example, "15000,60000,False,COM3,0". A string
                             // with too few fields throws IndexOutOfRangeException, which the outer
                             // catch logs.
-                            string val1 = c.getDeviceSettingFromXML(DeviceNamesCombo.Text, DeviceTypeCombo.Text);
+                            string StoredSetting = objPOS4Net.getDeviceSettingFromXML(DeviceNamesCombo.Text, DeviceTypeCombo.Text);
 
                             // An empty string means nothing is stored for this name. The name is
                             // still recorded, so the controls keep their current values.
-                            if (val1 != "")
+                            if (StoredSetting != "")
                             {
-                                string[] temp = val1.Split(',');
+                                string[] StoredValues = StoredSetting.Split(',');
 
                                 // An out-of-range stored timeout is not shown as a number. The raw
                                 // value is kept in tempcommandtimeout, and the combo shows the
                                 // ERR_IMPORPER_VALUE_SET placeholder, which blocks Modify and Save
                                 // until the user picks a value.
-                                if (VerifyTimeOutForPopulating(temp[0].ToString(), 1))
+                                if (VerifyTimeOutForPopulating(StoredValues[0], 1))
                                 {
-                                    CommandTimeoutCombo.Text = temp[0].ToString();
+                                    CommandTimeoutCombo.Text = StoredValues[0];
                                 }
                                 else
                                 {
-                                    tempcommandtimeout = temp[0].ToString();
+                                    tempcommandtimeout = StoredValues[0];
                                     if (!CommandTimeoutCombo.Items.Contains(POS4Net.Common.ERR_IMPORPER_VALUE_SET))
                                         CommandTimeoutCombo.Items.Add(POS4Net.Common.ERR_IMPORPER_VALUE_SET);
                                     CommandTimeoutCombo.Text = (POS4Net.Common.ERR_IMPORPER_VALUE_SET);
                                 }
                                 // The max timeout uses the same placeholder scheme as the command
                                 // timeout, with its own range (mode 2).
-                                if (VerifyTimeOutForPopulating(temp[1].ToString(), 2))
+                                if (VerifyTimeOutForPopulating(StoredValues[1], 2))
                                 {
-                                    InfiniteTimeoutCombo.Text = temp[1].ToString();
+                                    InfiniteTimeoutCombo.Text = StoredValues[1];
                                 }
                                 else
                                 {
-                                    tempinfinitetimeout = temp[1].ToString();
+                                    tempinfinitetimeout = StoredValues[1];
                                     if (!InfiniteTimeoutCombo.Items.Contains(POS4Net.Common.ERR_IMPORPER_VALUE_SET))
                                         InfiniteTimeoutCombo.Items.Add(POS4Net.Common.ERR_IMPORPER_VALUE_SET);
                                     InfiniteTimeoutCombo.Text = POS4Net.Common.ERR_IMPORPER_VALUE_SET;
@@ -1692,10 +1678,10 @@ namespace ConfigurationUtility
                                 // placeholder. Setting SelectedIndex also raises
                                 // ConnectionTypeCombo_SelectedIndexChanged, which enables or
                                 // disables the port box.
-                                ConnectionTypeCombo.SelectedIndex = ConnectionTypeCombo.Items.IndexOf(temp[2].ToString());
+                                ConnectionTypeCombo.SelectedIndex = ConnectionTypeCombo.Items.IndexOf(StoredValues[2]);
                                 if (ConnectionTypeCombo.SelectedIndex == -1)
                                 {
-                                    tempautodetect = temp[2].ToString();
+                                    tempautodetect = StoredValues[2];
                                     if (!ConnectionTypeCombo.Items.Contains(POS4Net.Common.ERR_IMPORPER_VALUE_SET))
                                         ConnectionTypeCombo.Items.Add(POS4Net.Common.ERR_IMPORPER_VALUE_SET);
                                     ConnectionTypeCombo.Text = POS4Net.Common.ERR_IMPORPER_VALUE_SET;
@@ -1708,14 +1694,14 @@ namespace ConfigurationUtility
                                 if (ConnectionTypeCombo.Text.Trim() == "False")
                                 {
                                     BindComPorts();
-                                    USBDeviceCombo.SelectedIndex = USBDeviceCombo.Items.IndexOf(temp[3].ToString());
-                                    tempportno = temp[3].ToString();
+                                    USBDeviceCombo.SelectedIndex = USBDeviceCombo.Items.IndexOf(StoredValues[3]);
+                                    tempportno = StoredValues[3];
                                     if (USBDeviceCombo.SelectedIndex == -1)
                                     {
                                         if (!USBDeviceCombo.Items.Contains(POS4Net.Common.ERR_IMPORPER_VALUE_SET))
                                             USBDeviceCombo.Items.Add(POS4Net.Common.ERR_IMPORPER_VALUE_SET);
                                         USBDeviceCombo.Text = POS4Net.Common.ERR_IMPORPER_VALUE_SET;
-                                        lblInvalidPort.Text = POS4Net.Common.MSG_INVALID_PORT_STATUSBAR + temp[3].ToString();
+                                        lblInvalidPort.Text = POS4Net.Common.MSG_INVALID_PORT_STATUSBAR + StoredValues[3];
                                     }
                                 }
                                 else
@@ -1729,7 +1715,7 @@ namespace ConfigurationUtility
                                 // SavingModifiedDeviceSettings.
                                 if(this.DeviceTypeCombo.Text.ToUpper()=="SCALE")
                                 {
-                                    if(temp[4].ToString()=="0")
+                                    if(StoredValues[4]=="0")
                                     {
                                         this.WeightUnitCombo.SelectedIndex = 0;
                                     }
@@ -1756,8 +1742,6 @@ namespace ConfigurationUtility
 
                     else if (DeviceNamesCombo.SelectedIndex == 0 && EditRemoveRadio.Checked && DeviceNamesCombo.Text != POS4Net.Common.IDS_NO_DEVICE_EXISTS)
                     {
-                        POS4Net.Common c = new POS4Net.Common();
-
                         if (DeviceNamesCombo.Text != PreviousDevName && PreviousDevName != SELECT)
                         {
                             if (POS4Net.Common.isSettingsChanged(PreviousDeviceType, PreviousDevName, CommandTimeoutCombo.Text, InfiniteTimeoutCombo.Text, ConnectionTypeCombo.Text, USBDeviceCombo.Text.ToUpper(), this.WeightUnitCombo.Text))
@@ -1821,7 +1805,7 @@ namespace ConfigurationUtility
         {
             try
             {
-                if (File.Exists(this.ConfigHelpProvider.HelpNamespace.ToString()))
+                if (File.Exists(this.ConfigHelpProvider.HelpNamespace))
                 {
                     Help.ShowHelp(this, this.ConfigHelpProvider.HelpNamespace);
                 }
@@ -2306,7 +2290,7 @@ namespace ConfigurationUtility
         }
 
         /// <summary>
-        /// Lets through digits, '-' and backspace (8) and blocks everything else. A negative value
+        /// Lets through digits, '-' and backspace and blocks everything else. A negative value
         /// typed this way parses but fails the range check in VerifyTimeOut. The designer's
         /// MaxLength of 5 limits typed values to 99999.
         /// </summary>
@@ -2314,8 +2298,8 @@ namespace ConfigurationUtility
         {
             try
             {
-                Int32 Timeoutvalue = 0;
-                if (Int32.TryParse(e.KeyChar.ToString(), out Timeoutvalue) || (e.KeyChar.ToString() == "-" || e.KeyChar==8))
+                Int32 Digit = 0;
+                if (Int32.TryParse(e.KeyChar.ToString(), out Digit) || (e.KeyChar.ToString() == "-" || e.KeyChar == (char)Keys.Back))
                 {
                     e.Handled = false;
                 }
@@ -2341,8 +2325,8 @@ namespace ConfigurationUtility
         {
             try
             {
-                Int32 Timeoutvalue = 0;
-                if (Int32.TryParse(e.KeyChar.ToString(), out Timeoutvalue) || (e.KeyChar.ToString() == "-" || e.KeyChar==8))
+                Int32 Digit = 0;
+                if (Int32.TryParse(e.KeyChar.ToString(), out Digit) || (e.KeyChar.ToString() == "-" || e.KeyChar == (char)Keys.Back))
                 {
                     e.Handled = false;
                 }
@@ -2400,13 +2384,13 @@ namespace ConfigurationUtility
         {
             try
             {
-                Int32 Timeoutvalue = 0;
+                Int32 Digit = 0;
                 char ch= char.ToUpper(e.KeyChar);
-                if(e.KeyChar==8)
+                if(e.KeyChar == (char)Keys.Back)
                 {
                     e.Handled = false;
                 }
-                else if (int.TryParse(e.KeyChar.ToString(), out Timeoutvalue) || e.KeyChar == 8 || ch=='C' || ch=='O' || ch=='M' || ch=='H' || ch=='I' || ch=='D')
+                else if (int.TryParse(e.KeyChar.ToString(), out Digit) || e.KeyChar == (char)Keys.Back || ch=='C' || ch=='O' || ch=='M' || ch=='H' || ch=='I' || ch=='D')
                 {
                     // The rules check the length and content of the whole current text, not the
                     // caret position, so every key is judged as if it were appended to the end.
@@ -2497,7 +2481,7 @@ namespace ConfigurationUtility
 
                         
                     }
-                    else if (e.KeyChar == 8)
+                    else if (e.KeyChar == (char)Keys.Back)
                     {
                         e.Handled = false;
                     }
