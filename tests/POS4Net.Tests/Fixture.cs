@@ -22,7 +22,20 @@ namespace POS4Net.Tests
 
         protected Fixture()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wmi-store.xml"), StorePath, true);
+            // The PosExplorer of a form from an earlier test still reads the store every second,
+            // and Mono refuses to write a file while it is open: the copy waits for the read.
+            for (int attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "wmi-store.xml"), StorePath, true);
+                    break;
+                }
+                catch (IOException) when (attempt < 40)
+                {
+                    Thread.Sleep(50);
+                }
+            }
             Environment.SetEnvironmentVariable("POS_WMI_STORE", StorePath);
             File.WriteAllText(SettingsPath, "<Devices />");
         }
